@@ -1,0 +1,52 @@
+using System;
+using AlviBex;
+using UnityEngine;
+using Xunit;
+
+public class LogHandlerTests : IDisposable
+{
+    private LogHandler _handler = new LogHandler();
+    private ILogHandler _logger;
+
+    public LogHandlerTests()
+    {
+        _handler.Init();
+        _logger = Debug.logger.logHandler;
+    }
+
+    public void Dispose()
+    {
+        _handler.Terminiate();
+    }
+
+    [Fact]
+    public void PassesOnCallsAtOrBelowLogLevelUntilTerminiate()
+    {
+        _logger.LogFormat(LogType.Log, null, "log");
+        _logger.LogFormat(LogType.Exception, null, "exception");
+        _handler.Terminiate();
+        Debug.logger.logHandler.LogException(new Exception("after"), null);
+        Assert.Equal("log", Assert.Single(_handler.GetRecords()).context);
+        Assert.Empty(_handler.GetErrors());
+    }
+
+    [Fact]
+    public void KeepsErrorsWithStackTraceAndDropsTheOldest250Past500UntilCleared()
+    {
+        _handler.LogLevel = LogType.Exception;
+        _logger.LogFormat(LogType.Exception, null, "exception");
+        _logger.LogException(new Exception("failed"), null);
+        Assert.Contains(nameof(LogHandlerTests), _handler.GetErrors()[0].context);
+        Assert.Equal("failed", _handler.GetErrors()[1].context);
+        for (var i = 2; i <= 500; i++)
+        {
+            Assert.Equal(2 * i, _handler.GetRecords().Count + _handler.GetErrors().Count);
+            _logger.LogFormat(LogType.Error, null, i.ToString());
+        }
+        Assert.Equal("250", _handler.GetRecords()[0].context);
+        Assert.Equal(_handler.GetRecords(), _handler.GetErrors());
+        _handler.Clear();
+        Assert.Empty(_handler.GetRecords());
+        Assert.Empty(_handler.GetErrors());
+    }
+}
