@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.ExceptionServices;
 using AlviBex;
 using UnityEngine;
 using Xunit;
@@ -35,9 +36,9 @@ public class LogHandlerTests : IDisposable
     {
         _handler.LogLevel = LogType.Exception;
         _logger.LogFormat(LogType.Exception, null, "exception");
-        _logger.LogException(new Exception("failed"), null);
+        _logger.LogException(ExceptionDispatchInfo.SetCurrentStackTrace(new Exception("failed")), null);
         Assert.Contains(nameof(LogHandlerTests), _handler.GetErrors()[0].context);
-        Assert.Equal("failed", _handler.GetErrors()[1].context);
+        Assert.Contains(nameof(LogHandlerTests), _handler.GetErrors()[1].context);
         for (var i = 2; i <= 500; i++)
         {
             Assert.Equal(2 * i, _handler.GetRecords().Count + _handler.GetErrors().Count);

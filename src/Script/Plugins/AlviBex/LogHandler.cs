@@ -53,9 +53,7 @@ namespace AlviBex
 
         public void LogException(Exception exception, UnityEngine.Object context)
         {
-            var item = new LogItem { logType = LogType.Exception, context = exception.Message };
-            _records.Add(item);
-            _errors.Add(item);
+            _defaultLogger.LogException(exception, context);
         }
         public void LogFormat(LogType logType, UnityEngine.Object context, string format, params object[] args)
         {
