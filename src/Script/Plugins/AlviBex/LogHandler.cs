@@ -14,19 +14,19 @@ namespace AlviBex
     {
         private List<LogItem> _records = new List<LogItem>();
         private List<LogItem> _errors = new List<LogItem>();
-        private ILogHandler _defaultLogger = null;
+        private ILogHandler _defaultLogHandler = null;
         public LogType LogLevel { get; set; }
         public void Init()
         {
             LogLevel = LogType.Log;
-            _defaultLogger = Debug.logger.logHandler;
+            _defaultLogHandler = Debug.logger.logHandler;
             Debug.logger.logHandler = this;
             Application.logMessageReceived += LogCallback;
         }
 
         public void Terminiate()
         {
-            Debug.logger.logHandler = _defaultLogger;
+            Debug.logger.logHandler = _defaultLogHandler;
             Application.logMessageReceived -= LogCallback;
         }
 
@@ -53,12 +53,12 @@ namespace AlviBex
 
         public void LogException(Exception exception, UnityEngine.Object context)
         {
-            _defaultLogger.LogException(exception, context);
+            _defaultLogHandler.LogException(exception, context);
         }
         public void LogFormat(LogType logType, UnityEngine.Object context, string format, params object[] args)
         {
             if (logType <= LogLevel)
-                _defaultLogger.LogFormat(logType, context, format, args);
+                _defaultLogHandler.LogFormat(logType, context, format, args);
 
         }
         public List<LogItem> GetRecords()
