@@ -7,12 +7,12 @@ using Xunit;
 public class LogHandlerTests : IDisposable
 {
     private LogHandler _handler = new LogHandler();
-    private ILogHandler _logger;
+    private ILogHandler _logHandler;
 
     public LogHandlerTests()
     {
         _handler.Init();
-        _logger = Debug.logger.logHandler;
+        _logHandler = Debug.logger.logHandler;
     }
 
     public void Dispose()
@@ -23,8 +23,8 @@ public class LogHandlerTests : IDisposable
     [Fact]
     public void PassesOnCallsAtOrBelowLogLevelUntilTerminiate()
     {
-        _logger.LogFormat(LogType.Log, null, "log");
-        _logger.LogFormat(LogType.Exception, null, "exception");
+        _logHandler.LogFormat(LogType.Log, null, "log");
+        _logHandler.LogFormat(LogType.Exception, null, "exception");
         _handler.Terminiate();
         Debug.logger.logHandler.LogException(new Exception("after"), null);
         Assert.Equal("log", Assert.Single(_handler.GetRecords()).context);
@@ -35,14 +35,13 @@ public class LogHandlerTests : IDisposable
     public void KeepsErrorsWithStackTraceAndDropsTheOldest250Past500UntilCleared()
     {
         _handler.LogLevel = LogType.Exception;
-        _logger.LogFormat(LogType.Exception, null, "exception");
-        _logger.LogException(ExceptionDispatchInfo.SetCurrentStackTrace(new Exception("failed")), null);
-        Assert.Contains(nameof(LogHandlerTests), _handler.GetErrors()[0].context);
-        Assert.Contains(nameof(LogHandlerTests), _handler.GetErrors()[1].context);
+        _logHandler.LogFormat(LogType.Exception, null, "exception");
+        _logHandler.LogException(ExceptionDispatchInfo.SetCurrentStackTrace(new Exception("failed")), null);
+        Assert.All(_handler.GetErrors(), error => Assert.Contains(nameof(LogHandlerTests), error.context));
         for (var i = 2; i <= 500; i++)
         {
             Assert.Equal(2 * i, _handler.GetRecords().Count + _handler.GetErrors().Count);
-            _logger.LogFormat(LogType.Error, null, i.ToString());
+            _logHandler.LogFormat(LogType.Error, null, i.ToString());
         }
         Assert.Equal("250", _handler.GetRecords()[0].context);
         Assert.Equal(_handler.GetRecords(), _handler.GetErrors());
